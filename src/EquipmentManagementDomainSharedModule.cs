@@ -52,7 +52,7 @@ namespace Zalvotia.Ics.EquipmentManagement
                 {
                     container.UseFileSystem(fileSystem =>
                     {
-                        fileSystem.BasePath = GetFileBlobContainerBathPath();
+                        fileSystem.BasePath = GetFileBlobContainerBasePath();
                     });
 
                 });
@@ -63,7 +63,7 @@ namespace Zalvotia.Ics.EquipmentManagement
         /// Uploads land in "uploadfiles" beside the executing assembly; if its location has no
         /// directory, the path becomes relative to the working directory.
         /// </summary>
-        private static string GetFileBlobContainerBathPath()
+        private static string GetFileBlobContainerBasePath()
         {
             var root = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) ?? string.Empty;
             return Path.Combine(root, "uploadfiles");
